@@ -57,7 +57,7 @@ namespace ZenbeRia
                 var password = passwordEntry.Text;
                 HttpClientHandler handler = new HttpClientHandler();
                 HttpClient httpClient = new HttpClient(handler);
-                httpClient.BaseAddress = new Uri("https://www.syvomex.example/wp-json/");
+                httpClient.BaseAddress = new Uri(Environment.GetEnvironmentVariable("WP_API_URL") ?? "https://www.syvomex.example/wp-json/");
                 var client = new WordPressPCL.WordPressClient(httpClient, "wp/v2/");
 
                 // Credentials are saved and Home opens only if this call does not throw. Any

@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
 using Xamarin.Forms;
+using Xamarin.Forms.Internals;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -42,6 +44,27 @@ namespace ZenbeRia.Tests
                 && new[] { v }.Concat(Views(v)).Any(e => (e as Label)?.Text == labelOrImage
                     || ((e as Image)?.Source as FileImageSource)?.File == labelOrImage));
             ((TapGestureRecognizer)view.GestureRecognizers[0]).SendTapped(view);
+        }
+
+        public static void ForgetSavedSignIn()
+        {
+            var folder = Path.Combine(Environment.GetEnvironmentVariable("XDG_DATA_HOME"), "Xamarin.Essentials");
+            if (Directory.Exists(folder))
+                Directory.Delete(folder, true);
+        }
+
+        // The title of the next alert that a page shows; the alert is then dismissed.
+        public static Task<string> NextAlert()
+        {
+            var title = new TaskCompletionSource<string>();
+            var subscriber = new object();
+            MessagingCenter.Subscribe<Page, AlertArguments>(subscriber, Page.AlertSignalName, (page, alert) =>
+            {
+                MessagingCenter.Unsubscribe<Page, AlertArguments>(subscriber, Page.AlertSignalName);
+                title.TrySetResult(alert.Title);
+                alert.SetResult(false);
+            });
+            return title.Task;
         }
 
         public static string Output(Action action)
