@@ -79,3 +79,17 @@ namespace Xamarin.Forms
         public SizeRequest GetNativeSize(VisualElement view, double widthConstraint, double heightConstraint) => new SizeRequest();
     }
 }
+
+namespace Xamarin.Forms.Platform.Android
+{
+    public class FormsAppCompatActivity : global::Android.App.Activity
+    {
+        // What LoadApplication got: the phone stand-in shows it, where a real activity renders it.
+        public Application FormsApplication { get; private set; }
+
+        protected void LoadApplication(Application application)
+        {
+            FormsApplication = application;
+        }
+    }
+}
