@@ -38,7 +38,7 @@ namespace ZenbeRia.Tests
 
             Assert.True(phone.WaitForExit(60000));
             Assert.Contains("== Login", output);
-            Assert.InRange(output.IndexOf("== Home\n"), output.IndexOf("== Login"), output.IndexOf("== Desc"));
+            Assert.Contains("web https://www.barbiere.example/wor/home/\n== Desc", output);
             Assert.EndsWith("web https://www.shop-blog.example/category/blog/\nweb https://www.shop-blog.example/page/2/\nweb https://www.shop-blog.example/category/blog/\n", output);
         }
     }

@@ -72,7 +72,7 @@ namespace Phone
                     case "quit":
                         return;
                     case "open" when words.Length > 1 && Views(shown).OfType<WebView>().FirstOrDefault() is WebView web:
-                        History(web).Push(line.Trim().Substring(5).Trim());
+                        History(web).Push(words[1]);
                         ((IWebViewController)web).CanGoBack = true;
                         Console.WriteLine("web " + History(web).Peek());
                         break;
