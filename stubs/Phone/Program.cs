@@ -74,7 +74,7 @@ namespace Phone
                     case "open" when words.Length > 1 && Views(shown).OfType<WebView>().FirstOrDefault() is WebView web:
                         History(web).Push(words[1]);
                         ((IWebViewController)web).CanGoBack = true;
-                        Console.WriteLine("web " + History(web).Peek());
+                        Console.WriteLine("web " + words[1]);
                         break;
                     default:
                         Console.WriteLine("?? no such command here: " + line);
@@ -114,8 +114,9 @@ namespace Phone
                     Console.WriteLine($"[{Use(view)}] " + new[] { view }.Concat(Views(view)).Select(Describe).First(text => text != null));
                 else
                 {
-                    if (Describe(child) != null)
-                        Console.WriteLine(Describe(child));
+                    var text = Describe(child);
+                    if (text != null)
+                        Console.WriteLine(text);
                     Print(child);
                 }
             }
