@@ -56,13 +56,15 @@ namespace ZenbeRia
                 var username = usernameEntry.Text;
                 var password = passwordEntry.Text;
                 HttpClientHandler handler = new HttpClientHandler();
-                HttpClient httpClient = new HttpClient(handler);
-                httpClient.BaseAddress = new Uri(Environment.GetEnvironmentVariable("WP_API_URL") ?? "https://www.syvomex.example/wp-json/");
-                var client = new WordPressPCL.WordPressClient(httpClient, "wp/v2/");
+                using (HttpClient httpClient = new HttpClient(handler))
+                {
+                    httpClient.BaseAddress = new Uri(Environment.GetEnvironmentVariable("WP_API_URL") ?? "https://www.syvomex.example/wp-json/");
+                    var client = new WordPressPCL.WordPressClient(httpClient, "wp/v2/");
 
-                // Credentials are saved and Home opens only if this call does not throw. Any
-                // exception shows the alert.
-                await client.Auth.RequestJWTokenAsync(username, password);
+                    // Credentials are saved and Home opens only if this call does not throw. Any
+                    // exception shows the alert.
+                    await client.Auth.RequestJWTokenAsync(username, password);
+                }
                 Preferences.Set("user_save", username);
                 await SecureStorage.SetAsync("pass_save", password);
                 // This keeps the password only in SecureStorage.
