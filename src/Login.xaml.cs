@@ -49,7 +49,7 @@ namespace ZenbeRia
             usernameEntry.Text = userName;
             passwordEntry.Text = passKey;
         }
-        async void Button_Login(object snd, EventArgs e)
+        async void Button_Login(object sender, EventArgs e)
         {
             try
             {
