@@ -71,7 +71,7 @@ namespace ZenbeRia
                 Preferences.Remove("pass_save");
                 await Navigation.PushAsync(new Home());
             }
-            catch (Exception except)
+            catch (Exception)
             {
                 await this.DisplayAlert("ERRORE DI LOGIN", "Verifica username/password e controlla lo stato della rete", "OK");
 

@@ -21,9 +21,8 @@ namespace ZenbeRia
             {
                 Plugin.GoogleAnalytics.GoogleAnalytics.Current.Tracker.SendEvent("Visualizzazione Schermata", "Home");
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                ;
             }
         }
     }

@@ -21,9 +21,8 @@ namespace ZenbeRia
             {
                 Plugin.GoogleAnalytics.GoogleAnalytics.Current.Tracker.SendEvent("Visualizzazione Schermata", "Story");
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                ;
             }
         }
     }
