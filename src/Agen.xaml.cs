@@ -40,8 +40,7 @@ namespace ZenbeRia
 
         private void Button_Exit(System.Object sender, EventArgs e)
         {
-            var process = Process.GetCurrentProcess();
-            process.CloseMainWindow();
+            Process.GetCurrentProcess().CloseMainWindow();
         }
 
         void OnBackButtonClicked(System.Object sender, EventArgs e)
